@@ -1,0 +1,7 @@
+namespace ADDGen
+{
+    /// <summary>
+    /// Sort direction, ascending or descending.
+    /// </summary>
+    public enum SortDirection { Asc, Desc }
+}
