@@ -3,5 +3,5 @@ namespace ADDGen
     /// <summary>
     /// Sort direction, ascending or descending.
     /// </summary>
-    public enum SortDirection { Asc, Desc }
+    public enum SortDirection { ASC, DESC }
 }
