@@ -8,19 +8,19 @@ namespace Tests
 {
     public class FenetreTests
     {
-        static Form1 Fenetre()
+        internal static Form1 Fenetre()
         {
             Form1 f = new Form1();
             f.Show();
             return f;
         }
 
-        static string[] Lignes(Form1 f)
+        internal static string[] Lignes(Form1 f)
         {
             return f.lstCoffre.Items.Cast<string>().ToArray();
         }
 
-        static long Nombre(string texte)
+        internal static long Nombre(string texte)
         {
             return Convert.ToInt64(texte.Substring(texte.LastIndexOfAny(new[] { ':', '/' }) + 1));
         }

@@ -28,6 +28,7 @@ namespace ChestGEN
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.lblFP = new System.Windows.Forms.Label();
             this.numFP = new System.Windows.Forms.NumericUpDown();
             this.btnGenere = new System.Windows.Forms.Button();
@@ -51,6 +52,16 @@ namespace ChestGEN
             this.btnTrierTunes = new System.Windows.Forms.Button();
             this.btnVider = new System.Windows.Forms.Button();
             this.lblMessage = new System.Windows.Forms.Label();
+            this.imgCategories = new System.Windows.Forms.ImageList(this.components);
+            this.treeCatalogue = new System.Windows.Forms.TreeView();
+            this.cbTri = new System.Windows.Forms.ComboBox();
+            this.chkDecroissant = new System.Windows.Forms.CheckBox();
+            this.btnTrierCatalogue = new System.Windows.Forms.Button();
+            this.txtDescription = new System.Windows.Forms.TextBox();
+            this.btnAjouter = new System.Windows.Forms.Button();
+            this.cbGenre = new System.Windows.Forms.ComboBox();
+            this.cbPuissance = new System.Windows.Forms.ComboBox();
+            this.btnTirer = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.numFP)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picCoffre)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numLimite)).BeginInit();
@@ -283,11 +294,130 @@ namespace ChestGEN
             this.lblMessage.TabIndex = 22;
             this.lblMessage.Text = "";
             // 
+            // imgCategories
+            // 
+            this.imgCategories.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.imgCategories.ImageSize = new System.Drawing.Size(20, 20);
+            this.imgCategories.TransparentColor = System.Drawing.Color.Transparent;
+            // 
+            // treeCatalogue
+            // 
+            this.treeCatalogue.ImageList = this.imgCategories;
+            this.treeCatalogue.Location = new System.Drawing.Point(400, 12);
+            this.treeCatalogue.Name = "treeCatalogue";
+            this.treeCatalogue.Size = new System.Drawing.Size(300, 490);
+            this.treeCatalogue.TabIndex = 23;
+            this.treeCatalogue.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeCatalogue_AfterSelect);
+            // 
+            // cbTri
+            // 
+            this.cbTri.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbTri.FormattingEnabled = true;
+            this.cbTri.Items.AddRange(new object[] {
+            "Nom",
+            "Type",
+            "Prix"});
+            this.cbTri.Location = new System.Drawing.Point(710, 12);
+            this.cbTri.Name = "cbTri";
+            this.cbTri.Size = new System.Drawing.Size(180, 21);
+            this.cbTri.TabIndex = 24;
+            // 
+            // chkDecroissant
+            // 
+            this.chkDecroissant.AutoSize = true;
+            this.chkDecroissant.Location = new System.Drawing.Point(710, 40);
+            this.chkDecroissant.Name = "chkDecroissant";
+            this.chkDecroissant.TabIndex = 25;
+            this.chkDecroissant.Text = "Décroissant";
+            this.chkDecroissant.UseVisualStyleBackColor = true;
+            // 
+            // btnTrierCatalogue
+            // 
+            this.btnTrierCatalogue.Location = new System.Drawing.Point(710, 64);
+            this.btnTrierCatalogue.Name = "btnTrierCatalogue";
+            this.btnTrierCatalogue.Size = new System.Drawing.Size(180, 25);
+            this.btnTrierCatalogue.TabIndex = 26;
+            this.btnTrierCatalogue.Text = "Trier le catalogue";
+            this.btnTrierCatalogue.UseVisualStyleBackColor = true;
+            this.btnTrierCatalogue.Click += new System.EventHandler(this.btnTrierCatalogue_Click);
+            // 
+            // txtDescription
+            // 
+            this.txtDescription.Location = new System.Drawing.Point(710, 100);
+            this.txtDescription.Name = "txtDescription";
+            this.txtDescription.Multiline = true;
+            this.txtDescription.ReadOnly = true;
+            this.txtDescription.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtDescription.Size = new System.Drawing.Size(180, 200);
+            this.txtDescription.TabIndex = 27;
+            // 
+            // btnAjouter
+            // 
+            this.btnAjouter.Location = new System.Drawing.Point(710, 310);
+            this.btnAjouter.Name = "btnAjouter";
+            this.btnAjouter.Size = new System.Drawing.Size(180, 25);
+            this.btnAjouter.TabIndex = 28;
+            this.btnAjouter.Text = "Ajouter au coffre";
+            this.btnAjouter.UseVisualStyleBackColor = true;
+            this.btnAjouter.Click += new System.EventHandler(this.btnAjouter_Click);
+            // 
+            // cbGenre
+            // 
+            this.cbGenre.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbGenre.FormattingEnabled = true;
+            this.cbGenre.Items.AddRange(new object[] {
+            "boucliers",
+            "armures",
+            "potions",
+            "parchemins",
+            "armes",
+            "anneaux",
+            "baguettes",
+            "batons",
+            "sceptres",
+            "objets"});
+            this.cbGenre.Location = new System.Drawing.Point(710, 370);
+            this.cbGenre.Name = "cbGenre";
+            this.cbGenre.Size = new System.Drawing.Size(180, 21);
+            this.cbGenre.TabIndex = 29;
+            // 
+            // cbPuissance
+            // 
+            this.cbPuissance.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPuissance.FormattingEnabled = true;
+            this.cbPuissance.Items.AddRange(new object[] {
+            "faible",
+            "intermédiaire",
+            "puissant"});
+            this.cbPuissance.Location = new System.Drawing.Point(710, 397);
+            this.cbPuissance.Name = "cbPuissance";
+            this.cbPuissance.Size = new System.Drawing.Size(180, 21);
+            this.cbPuissance.TabIndex = 30;
+            // 
+            // btnTirer
+            // 
+            this.btnTirer.Location = new System.Drawing.Point(710, 424);
+            this.btnTirer.Name = "btnTirer";
+            this.btnTirer.Size = new System.Drawing.Size(180, 25);
+            this.btnTirer.TabIndex = 31;
+            this.btnTirer.Text = "Tirer un objet";
+            this.btnTirer.UseVisualStyleBackColor = true;
+            this.btnTirer.Click += new System.EventHandler(this.btnTirer_Click);
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(900, 540);
+            this.Controls.Add(this.btnTirer);
+            this.Controls.Add(this.cbPuissance);
+            this.Controls.Add(this.cbGenre);
+            this.Controls.Add(this.btnAjouter);
+            this.Controls.Add(this.txtDescription);
+            this.Controls.Add(this.btnTrierCatalogue);
+            this.Controls.Add(this.chkDecroissant);
+            this.Controls.Add(this.cbTri);
+            this.Controls.Add(this.treeCatalogue);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.btnVider);
             this.Controls.Add(this.btnTrierTunes);
@@ -347,5 +477,15 @@ namespace ChestGEN
         internal System.Windows.Forms.Button btnTrierTunes;
         internal System.Windows.Forms.Button btnVider;
         internal System.Windows.Forms.Label lblMessage;
+        internal System.Windows.Forms.ImageList imgCategories;
+        internal System.Windows.Forms.TreeView treeCatalogue;
+        internal System.Windows.Forms.ComboBox cbTri;
+        internal System.Windows.Forms.CheckBox chkDecroissant;
+        internal System.Windows.Forms.Button btnTrierCatalogue;
+        internal System.Windows.Forms.TextBox txtDescription;
+        internal System.Windows.Forms.Button btnAjouter;
+        internal System.Windows.Forms.ComboBox cbGenre;
+        internal System.Windows.Forms.ComboBox cbPuissance;
+        internal System.Windows.Forms.Button btnTirer;
     }
 }
