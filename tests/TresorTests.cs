@@ -4,6 +4,9 @@ using System.IO;
 using ADDGen;
 using Xunit;
 
+// Les fenêtres dessinent par GDI+ (libgdiplus), qui ne supporte pas deux fenêtres créées en même temps
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     public class TresorTests
