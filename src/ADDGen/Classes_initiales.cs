@@ -295,6 +295,14 @@ namespace ADDGen
                 // rejected.
                 if (tot > maxalt)
                     f = 0;
+                for (int e = 0; e < 3; e++)
+                {
+                    // teste si la propriété est similaire au matériaux du bouclier/armure
+                    if (type2[p, e] == _specA[1])
+                        f = 0;
+                    if (type1[p, e] == _specA[0])
+                        f = 0;
+                }
                 for (int pa = 0; pa < p; pa++)         // même propriété ?
                 {
                     for (int e = 0; e < 3; e++)
@@ -302,11 +310,6 @@ namespace ADDGen
                         // Any of the candidate's type3 values equal to an index already chosen
                         // marks the two as incompatible.
                         if (type3[p, e] == _prop[pa]) // On peut pas avoir 2 fois la même propriété 
-                            f = 0;
-                        // teste si la propriété est similaire au matériaux du bouclier/armure
-                        if (type2[p, e] == _specA[1])
-                            f = 0;
-                        if (type1[p, e] == _specA[0])
                             f = 0;
 
                     }
